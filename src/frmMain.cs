@@ -5,10 +5,10 @@ using System.Collections;
 
 using System.Data;
 using C1.Win.C1FlexGrid;  
-using Ixtarix.Common.Win.Controls;  
+using Romens.Common.Win.Controls;  
 
-using Ixtarix.Common.Win;
-using Ixtarix.Common;
+using Romens.Common.Win;
+using Romens.Common;
 using ERP.Win.PopedomManage;
 using ERP.Win.TemplateDefination;
 using System.Collections.Generic;
@@ -27,7 +27,7 @@ namespace ERP.Win.TemplateDefination
         public string defaultTemplateName = "默认模板";
         public List<string> templateNameCollection = new List<string>();
 
-        Ixtarix.RCP.NET.NetAccesser accesser = null;
+        Romens.RCP.NET.NetAccesser accesser = null;
         Hashtable LianxuHash = new Hashtable();
 	
 		private System.Windows.Forms.ToolStrip toolStrip1;
@@ -937,8 +937,8 @@ namespace ERP.Win.TemplateDefination
 
         private void frmMain_Load(object sender, System.EventArgs e)
         {
-            userGuid = Ixtarix.Common.PublicString.UserGuid;
-            accesser = new Ixtarix.RCP.NET.NetAccesser(this.FacadeURL, this.LinkType);
+            userGuid = Romens.Common.PublicString.OperatorInfo.UserGuid;
+            accesser = new Romens.RCP.NET.NetAccesser(this.FacadeURL, this.LinkType);
             // 绑定下拉列表
             GetTemplateBindToComboBox();
             cmbTemplate.SelectedValueChanged += new EventHandler(cmbTemplate_SelectedValueChanged);
@@ -1238,7 +1238,7 @@ namespace ERP.Win.TemplateDefination
 			this.gridFunction.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.gridFunction.FacadeURL = "";
 			this.gridFunction.KeyField = "";
-			this.gridFunction.LinkType = Ixtarix.RCP.NET.emLinkType.Auto;
+			this.gridFunction.LinkType = Romens.RCP.NET.emLinkType.Auto;
 			this.gridFunction.Location = new System.Drawing.Point(0, 0);
 			this.gridFunction.Margin = new System.Windows.Forms.Padding(2);
 			this.gridFunction.Name = "gridFunction";

@@ -17,13 +17,13 @@ namespace ERP.Win.TemplateDefination
         {
             this.btnConfirm = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.chkShow = new Ixtarix.Common.Win.Controls.RmBoolean();
-            this.chkSystem = new Ixtarix.Common.Win.Controls.RmBoolean();
-            this.txtAddition = new Ixtarix.Common.Win.Controls.RmText();
-            this.txtNo = new Ixtarix.Common.Win.Controls.RmText();
-            this.txtName = new Ixtarix.Common.Win.Controls.RmText();
-            this.txtHelpCode = new Ixtarix.Common.Win.Controls.RmText();
-            this.txtOrderIndex = new Ixtarix.Common.Win.Controls.RmInteger();
+            this.chkShow = new Romens.Common.Win.Controls.RmBoolean();
+            this.chkSystem = new Romens.Common.Win.Controls.RmBoolean();
+            this.txtAddition = new Romens.Common.Win.Controls.RmText();
+            this.txtNo = new Romens.Common.Win.Controls.RmText();
+            this.txtName = new Romens.Common.Win.Controls.RmText();
+            this.txtHelpCode = new Romens.Common.Win.Controls.RmText();
+            this.txtOrderIndex = new Romens.Common.Win.Controls.RmInteger();
             this.SuspendLayout();
             // 
             // btnConfirm
@@ -55,7 +55,7 @@ namespace ERP.Win.TemplateDefination
             this.chkShow.FacadeURL = "";
             this.chkShow.FieldName = "";
             this.chkShow.IsMust = false;
-            this.chkShow.LinkType = default(Ixtarix.RCP.NET.emLinkType);
+            this.chkShow.LinkType = default(Romens.RCP.NET.emLinkType);
             this.chkShow.Location = new System.Drawing.Point(12, 90);
             this.chkShow.Name = "chkShow";
             this.chkShow.NetInfo = "";
@@ -77,7 +77,7 @@ namespace ERP.Win.TemplateDefination
             this.chkSystem.FacadeURL = "";
             this.chkSystem.FieldName = "";
             this.chkSystem.IsMust = false;
-            this.chkSystem.LinkType = default(Ixtarix.RCP.NET.emLinkType);
+            this.chkSystem.LinkType = default(Romens.RCP.NET.emLinkType);
             this.chkSystem.Location = new System.Drawing.Point(219, 90);
             this.chkSystem.Name = "chkSystem";
             this.chkSystem.NetInfo = "";
@@ -105,7 +105,7 @@ namespace ERP.Win.TemplateDefination
             this.txtAddition.HideCols = "";
             this.txtAddition.IsMust = false;
             this.txtAddition.IsSpaceAllSelect = false;
-            this.txtAddition.LinkType = default(Ixtarix.RCP.NET.emLinkType);
+            this.txtAddition.LinkType = default(Romens.RCP.NET.emLinkType);
             this.txtAddition.Location = new System.Drawing.Point(12, 128);
             this.txtAddition.MaxLength = 32767;
             this.txtAddition.Multiline = true;
@@ -115,7 +115,7 @@ namespace ERP.Win.TemplateDefination
             this.txtAddition.OriValue = "";
             this.txtAddition.QuoteColumns = "";
             this.txtAddition.QuoteValues = "";
-            this.txtAddition.RefreshType = default(Ixtarix.Common.Win.Controls.emRefreshType);
+            this.txtAddition.RefreshType = default(Romens.Common.Win.Controls.emRefreshType);
             this.txtAddition.Relation = "";
             this.txtAddition.SelectCode = "";
             this.txtAddition.SelectGuid = "";
@@ -126,7 +126,7 @@ namespace ERP.Win.TemplateDefination
             this.txtAddition.SysDate = new System.DateTime(0L);
             this.txtAddition.TabIndex = 5;
             this.txtAddition.TextBoxEnabled = true;
-            this.txtAddition.Type = default(Ixtarix.Common.Win.Controls.emTextBoxType);
+            this.txtAddition.Type = default(Romens.Common.Win.Controls.emTextBoxType);
             this.txtAddition.Value = "";
             // 
             // txtNo
@@ -146,7 +146,7 @@ namespace ERP.Win.TemplateDefination
             this.txtNo.HideCols = "";
             this.txtNo.IsMust = false;
             this.txtNo.IsSpaceAllSelect = false;
-            this.txtNo.LinkType = default(Ixtarix.RCP.NET.emLinkType);
+            this.txtNo.LinkType = default(Romens.RCP.NET.emLinkType);
             this.txtNo.Location = new System.Drawing.Point(11, 13);
             this.txtNo.MaxLength = 32767;
             this.txtNo.Multiline = false;
@@ -156,7 +156,7 @@ namespace ERP.Win.TemplateDefination
             this.txtNo.OriValue = "";
             this.txtNo.QuoteColumns = "";
             this.txtNo.QuoteValues = "";
-            this.txtNo.RefreshType = default(Ixtarix.Common.Win.Controls.emRefreshType);
+            this.txtNo.RefreshType = default(Romens.Common.Win.Controls.emRefreshType);
             this.txtNo.Relation = "";
             this.txtNo.SelectCode = "";
             this.txtNo.SelectGuid = "";
@@ -167,7 +167,7 @@ namespace ERP.Win.TemplateDefination
             this.txtNo.SysDate = new System.DateTime(0L);
             this.txtNo.TabIndex = 9;
             this.txtNo.TextBoxEnabled = true;
-            this.txtNo.Type = default(Ixtarix.Common.Win.Controls.emTextBoxType);
+            this.txtNo.Type = default(Romens.Common.Win.Controls.emTextBoxType);
             this.txtNo.Value = "";
             // 
             // txtName
@@ -187,7 +187,7 @@ namespace ERP.Win.TemplateDefination
             this.txtName.HideCols = "";
             this.txtName.IsMust = false;
             this.txtName.IsSpaceAllSelect = false;
-            this.txtName.LinkType = default(Ixtarix.RCP.NET.emLinkType);
+            this.txtName.LinkType = default(Romens.RCP.NET.emLinkType);
             this.txtName.Location = new System.Drawing.Point(210, 12);
             this.txtName.MaxLength = 32767;
             this.txtName.Multiline = false;
@@ -197,7 +197,7 @@ namespace ERP.Win.TemplateDefination
             this.txtName.OriValue = "";
             this.txtName.QuoteColumns = "";
             this.txtName.QuoteValues = "";
-            this.txtName.RefreshType = default(Ixtarix.Common.Win.Controls.emRefreshType);
+            this.txtName.RefreshType = default(Romens.Common.Win.Controls.emRefreshType);
             this.txtName.Relation = "";
             this.txtName.SelectCode = "";
             this.txtName.SelectGuid = "";
@@ -208,7 +208,7 @@ namespace ERP.Win.TemplateDefination
             this.txtName.SysDate = new System.DateTime(0L);
             this.txtName.TabIndex = 10;
             this.txtName.TextBoxEnabled = true;
-            this.txtName.Type = default(Ixtarix.Common.Win.Controls.emTextBoxType);
+            this.txtName.Type = default(Romens.Common.Win.Controls.emTextBoxType);
             this.txtName.Value = "";
             // 
             // txtHelpCode
@@ -228,7 +228,7 @@ namespace ERP.Win.TemplateDefination
             this.txtHelpCode.HideCols = "";
             this.txtHelpCode.IsMust = false;
             this.txtHelpCode.IsSpaceAllSelect = false;
-            this.txtHelpCode.LinkType = default(Ixtarix.RCP.NET.emLinkType);
+            this.txtHelpCode.LinkType = default(Romens.RCP.NET.emLinkType);
             this.txtHelpCode.Location = new System.Drawing.Point(11, 52);
             this.txtHelpCode.MaxLength = 32767;
             this.txtHelpCode.Multiline = false;
@@ -238,7 +238,7 @@ namespace ERP.Win.TemplateDefination
             this.txtHelpCode.OriValue = "";
             this.txtHelpCode.QuoteColumns = "";
             this.txtHelpCode.QuoteValues = "";
-            this.txtHelpCode.RefreshType = default(Ixtarix.Common.Win.Controls.emRefreshType);
+            this.txtHelpCode.RefreshType = default(Romens.Common.Win.Controls.emRefreshType);
             this.txtHelpCode.Relation = "";
             this.txtHelpCode.SelectCode = "";
             this.txtHelpCode.SelectGuid = "";
@@ -249,7 +249,7 @@ namespace ERP.Win.TemplateDefination
             this.txtHelpCode.SysDate = new System.DateTime(0L);
             this.txtHelpCode.TabIndex = 11;
             this.txtHelpCode.TextBoxEnabled = true;
-            this.txtHelpCode.Type = default(Ixtarix.Common.Win.Controls.emTextBoxType);
+            this.txtHelpCode.Type = default(Romens.Common.Win.Controls.emTextBoxType);
             this.txtHelpCode.Value = "";
             // 
             // txtOrderIndex
@@ -262,7 +262,7 @@ namespace ERP.Win.TemplateDefination
             this.txtOrderIndex.FacadeURL = "";
             this.txtOrderIndex.FieldName = "";
             this.txtOrderIndex.IsMust = false;
-            this.txtOrderIndex.LinkType = default(Ixtarix.RCP.NET.emLinkType);
+            this.txtOrderIndex.LinkType = default(Romens.RCP.NET.emLinkType);
             this.txtOrderIndex.Location = new System.Drawing.Point(208, 52);
             this.txtOrderIndex.MaxValue = int.MaxValue;
             this.txtOrderIndex.MinValue = -2147483647;
@@ -301,12 +301,12 @@ namespace ERP.Win.TemplateDefination
 
         private System.Windows.Forms.Button btnConfirm;
         private System.Windows.Forms.Button btnCancel;
-        private Ixtarix.Common.Win.Controls.RmBoolean chkShow;
-        private Ixtarix.Common.Win.Controls.RmBoolean chkSystem;
-        private Ixtarix.Common.Win.Controls.RmText txtAddition;
-        private Ixtarix.Common.Win.Controls.RmText txtNo;
-        private Ixtarix.Common.Win.Controls.RmText txtName;
-        private Ixtarix.Common.Win.Controls.RmText txtHelpCode;
-        private Ixtarix.Common.Win.Controls.RmInteger txtOrderIndex;
+        private Romens.Common.Win.Controls.RmBoolean chkShow;
+        private Romens.Common.Win.Controls.RmBoolean chkSystem;
+        private Romens.Common.Win.Controls.RmText txtAddition;
+        private Romens.Common.Win.Controls.RmText txtNo;
+        private Romens.Common.Win.Controls.RmText txtName;
+        private Romens.Common.Win.Controls.RmText txtHelpCode;
+        private Romens.Common.Win.Controls.RmInteger txtOrderIndex;
     }
 }

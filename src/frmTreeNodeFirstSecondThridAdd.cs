@@ -2,12 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Ixtarix.Common.Win.Controls;
-using Ixtarix.Common.Win;
+using Romens.Common.Win.Controls;
+using Romens.Common.Win;
 using C1.Win.C1FlexGrid;
-using Ixtarix.RCP.NET;
-using Ixtarix.Common;
-using Ixtarix.Common.PublicString;
+using Romens.RCP.NET;
+using Romens.Common;
+using Romens.Common.PublicString;
 
 namespace ERP.Win.TemplateDefination
 {

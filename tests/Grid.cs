@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Romens.Common.Win.Controls;
+
+namespace Tests
+{
+    /// <summary>Reads and selects what a form shows, as a user sees and clicks it.</summary>
+    public static class Grid
+    {
+        public static List<string> Column(object owner, string gridName, string column)
+        {
+            C1FlexGrid grid = Ui.Field<BrowerGrid>(owner, gridName).DataGrid;
+            return Enumerable.Range(1, grid.Rows.Count - 1).Select(i => grid.Rows[i][column].ToString()).ToList();
+        }
+
+        public static List<string> Names(object owner)
+        {
+            return Column(owner, "gridFunction", "Name");
+        }
+
+        /// <summary>Selects the rows whose column holds one of the values, as a click (and ctrl-clicks) would.</summary>
+        public static void Select(object owner, string gridName, string column, params string[] values)
+        {
+            C1FlexGrid grid = Ui.Field<BrowerGrid>(owner, gridName).DataGrid;
+            grid.ClearSelection();
+            for (int i = 1; i < grid.Rows.Count; i++)
+                if (values.Contains(grid.Rows[i][column].ToString()))
+                    grid.Rows[i].Selected = true;
+        }
+
+        public static TreeView Tree(object main)
+        {
+            return Ui.Field<TreeView>(main, "treeFunction");
+        }
+
+        public static List<string> Children(TreeNode node)
+        {
+            return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToList();
+        }
+
+        /// <summary>Selects the tree node along the path of texts under the root.</summary>
+        public static TreeNode Open(object main, params string[] path)
+        {
+            TreeNode node = Tree(main).Nodes[0];
+            Tree(main).SelectedNode = node;
+            foreach (string text in path)
+            {
+                node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
+                Tree(main).SelectedNode = node;
+            }
+            return node;
+        }
+    }
+}
