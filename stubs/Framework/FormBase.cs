@@ -21,6 +21,19 @@ namespace Romens.Common.Win
         public string FormParas { get { return formParas; } set { formParas = value; } }
         public string RightModelGuid { get { return rightModelGuid; } set { rightModelGuid = value; } }
 
+        /// <summary>
+        /// Mono stacks the X windows in the order the controls were created, not in their z-order, so a
+        /// docked tool strip would hide the controls laid over it. Raising them in z-order fixes that.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            Control[] controls = new Control[Controls.Count];
+            Controls.CopyTo(controls, 0);
+            for (int i = controls.Length - 1; i >= 0; i--)
+                controls[i].BringToFront();
+            base.OnShown(e);
+        }
+
         /// <summary>The signed-in operator's value of a right, or DBNull when none is stored.</summary>
         public object GetRightValue(string rightModelGuid, string rightName)
         {
