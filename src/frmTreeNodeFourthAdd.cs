@@ -195,6 +195,7 @@ namespace ERP.Win.TemplateDefination
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Return)
             {
+                this.txtHelpCode.Text = GetHelpCode(this.txtName.Text);
             }
         }
 

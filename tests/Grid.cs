@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
@@ -51,6 +53,32 @@ namespace Tests
                 Tree(main).SelectedNode = node;
             }
             return node;
+        }
+    
+        public static void DoubleClick(object owner, string gridName = "gridFunction")
+        {
+            Raise(Ui.Field<BrowerGrid>(owner, gridName).DataGrid, "OnDoubleClick", EventArgs.Empty);
+        }
+
+        /// <summary>Presses Enter in the text box of a framework text control.</summary>
+        public static void Enter(RmText text)
+        {
+            Raise(text.Controls[0], "OnKeyDown", new KeyEventArgs(Keys.Return));
+        }
+
+        public static void Raise(object control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        public static string Text(Form dialog, string field)
+        {
+            return Ui.Field<Control>(dialog, field).Text;
+        }
+
+        public static void Set(Form dialog, string field, string text)
+        {
+            Ui.Field<Control>(dialog, field).Text = text;
         }
     }
 }

@@ -22,6 +22,7 @@ namespace Tests
         private static readonly TemplateServer.Database database = new TemplateServer.Database("Host=127.0.0.1;Username=erp;Password=erp;Database=erp");
         private static Control marshal;
         private static Queue<Action<Form>> dialogs = new Queue<Action<Form>>();
+        private static Exception failure;
         private static readonly HashSet<Form> seen = new HashSet<Form>();
         public static readonly List<string> Messages = new List<string>();
 
@@ -69,6 +70,8 @@ namespace Tests
                 try { action(); }
                 catch (Exception e) { error = e; }
             });
+            error = error ?? failure;
+            failure = null;
             if (error != null)
                 throw new Exception("UI action failed", error);
             Assert.True(dialogs.Count == 0, dialogs.Count + " expected dialog(s) did not open; messages: " + string.Join(" | ", Messages));
@@ -91,7 +94,11 @@ namespace Tests
                 if (text != null)
                     Messages.Add((string)text.GetValue(form));
                 Action<Form> answer = dialogs.Count > 0 ? dialogs.Dequeue() : Close(DialogResult.Cancel);
-                form.BeginInvoke(answer, form);
+                form.BeginInvoke((MethodInvoker)delegate
+                {
+                    try { answer(form); }
+                    catch (Exception e) { failure = failure ?? e; form.Close(); }
+                });
             }
         }
 
