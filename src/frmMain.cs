@@ -485,11 +485,11 @@ namespace ERP.Win.TemplateDefination
 			}
 			else
 			{
-				if(depth==0)
-					TableName = "MenuTopClass";
 				if(depth==1)
+					TableName = "MenuTopClass";
+				if(depth==2)
 					TableName = "MenuSubSystem";
-				if(depth==2||depth==3)
+				if(depth==3)
 					TableName = "MenuSubFunction";
             }
 			Hashtable hashParams=new Hashtable();
@@ -551,7 +551,7 @@ namespace ERP.Win.TemplateDefination
 							ds.AcceptChanges();
 							if(!string.IsNullOrEmpty(DeleteTreeNodeName))
 							{
-								int index=0;
+								int index=-1;
 								foreach(TreeNode tn	in treeFunction.SelectedNode.Nodes)
 								{
 									if(tn.Text.Equals(DeleteTreeNodeName))
@@ -559,7 +559,8 @@ namespace ERP.Win.TemplateDefination
 										index=treeFunction.SelectedNode.Nodes.IndexOf(tn);
 									}
 								}
-								treeFunction.SelectedNode.Nodes.RemoveAt(index);
+								if(index>=0)
+									treeFunction.SelectedNode.Nodes.RemoveAt(index);
 							}
 						}
 						else //删除第二层

@@ -55,9 +55,11 @@ insert into MenuSubFunction values
     ('F003', 'U010103', '订单审批', 'DDSP', 3, true, false, '', '000077', null, null, null),
     ('F004', '010201', '入库单', 'RKD', 1, true, true, '', '000078', null, null, null),
     ('F005', '030101', '菜单设置', 'CDSZ', 1, true, true, '', '000082', null, null, null),
+    ('F006', 'U010401', '供应商分析', 'GYSFX', 1, true, false, '', '000080', null, null, null),
     ('F101', '01010101', '新增订单', 'XZDD', 1, true, true, '', 'F001', 'Purchase.exe', 'R001', 'RM-PURCHASE'),
     ('F102', '01010102', '订单打印', 'DDDY', 2, true, true, '', 'F001', 'Purchase.exe', 'R002', null),
     ('F103', 'U01010103', '订单导出', 'DDDC', 3, true, false, '', 'F001', 'Export.exe', null, null),
+    ('F104', 'U01040101', '供应商排名', 'GYSPM', 1, true, false, '', 'F006', 'Analysis.exe', null, null),
     ('F201', '03010101', '主控台编辑器', 'ZKTBJQ', 1, true, true, '', 'F005', 'ERP.Win.TemplateDefination.exe', null, 'RM-TEMPLATE');
 
 -- 默认模板 holds every entry, 采购模板 only the standard (system) ones.
