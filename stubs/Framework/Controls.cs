@@ -154,11 +154,13 @@ namespace Romens.Common.Win.Controls
             return rows;
         }
 
-        /// <summary>The text of a column in the first selected row, or "" when none is selected.</summary>
+        /// <summary>The text of a column in the first selected row, or "" when no row is selected or the grid lacks the column.</summary>
         public string GetCellText(string column)
         {
             List<Row> rows = SelectedRows();
-            return rows.Count == 0 ? string.Empty : rows[0][column].ToString();
+            if (rows.Count == 0 || !((DataTable)grid.DataSource).Columns.Contains(column))
+                return string.Empty;
+            return rows[0][column].ToString();
         }
     }
 
