@@ -48,8 +48,6 @@ namespace C1.Win.C1FlexGrid
         private readonly int index;
         internal Row(C1FlexGrid grid, int index) { this.grid = grid; this.index = index; }
 
-        public int Index { get { return index; } }
-
         /// <summary>The header row answers with the column caption, a data row with its bound value.</summary>
         public object this[string column]
         {
