@@ -14,8 +14,7 @@ namespace Tests
             var main = Ui.OpenMain();
             Ui.Run(() =>
             {
-                ComboBox combo = Ui.Field<ComboBox>(main, "cmbTemplate");
-                Assert.Equal(new[] { "默认模板", "采购模板", "新增..." }, combo.Items.Cast<System.Data.DataRowView>().Select(r => r["Name"].ToString()));
+                Assert.Equal(new[] { "默认模板", "采购模板", "新增..." }, Grid.Templates(main));
                 TreeNode root = Grid.Tree(main).Nodes[0];
                 Assert.Equal("子系统分组列表", root.Text);
                 Assert.Equal(new[] { "采购管理", "销售管理", "系统管理", "常用功能" }, Grid.Children(root));
@@ -88,7 +87,7 @@ namespace Tests
             var main = Ui.OpenMain("0016");
             Ui.Run(() =>
             {
-                Assert.Equal(new[] { "默认模板", "采购模板" }, Ui.Field<ComboBox>(main, "cmbTemplate").Items.Cast<System.Data.DataRowView>().Select(r => r["Name"].ToString()));
+                Assert.Equal(new[] { "默认模板", "采购模板" }, Grid.Templates(main));
                 Assert.Equal(new[] { "采购管理" }, Grid.Children(Grid.Tree(main).Nodes[0]));
                 TreeNode topClass = Grid.Open(main, "采购管理");
                 Assert.Equal(new[] { "采购订单", "采购入库" }, Grid.Children(topClass));

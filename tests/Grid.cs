@@ -54,7 +54,13 @@ namespace Tests
             }
             return node;
         }
-    
+
+        /// <summary>The template names the form's combo lists.</summary>
+        public static string[] Templates(object owner)
+        {
+            return Ui.Field<ComboBox>(owner, "cmbTemplate").Items.Cast<System.Data.DataRowView>().Select(r => r["Name"].ToString()).ToArray();
+        }
+
         public static void DoubleClick(object owner, string gridName = "gridFunction")
         {
             Raise(Ui.Field<BrowerGrid>(owner, gridName).DataGrid, "OnDoubleClick", EventArgs.Empty);

@@ -10,11 +10,6 @@ namespace Tests
     {
         public TemplateTests() { Ui.Reset(); }
 
-        private static string[] Templates(object owner)
-        {
-            return Ui.Field<ComboBox>(owner, "cmbTemplate").Items.Cast<System.Data.DataRowView>().Select(r => r["Name"].ToString()).ToArray();
-        }
-
         private static void Delete(object main)
         {
             Ui.Click(main, "toolDelete");
@@ -55,8 +50,8 @@ namespace Tests
                 Grid.Open(main);
                 Delete(main);
             }, Ui.Yes);
-            Ui.Run(() => Assert.Equal(new[] { "默认模板", "新增..." }, Templates(main)));
-            Assert.Equal(new[] { "默认模板", "新增..." }, Ui.Run(() => Templates(Ui.OpenMain())));
+            Ui.Run(() => Assert.Equal(new[] { "默认模板", "新增..." }, Grid.Templates(main)));
+            Assert.Equal(new[] { "默认模板", "新增..." }, Ui.Run(() => Grid.Templates(Ui.OpenMain())));
         }
 
         [Fact]

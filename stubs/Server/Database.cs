@@ -56,7 +56,7 @@ namespace TemplateServer
                     return DeleteTreeNode(hash);
                 case "TemplateDatabase.MenuTemplateRevovery":
                     Execute("delete from MenuTemplateDetail where MenuTemplateGuid=@p0", hash["MenuTemplateGuid"]);
-                    AddStandardEntries(hash["MenuTemplateGuid"].ToString());
+                    AddEntries(hash["MenuTemplateGuid"].ToString(), "IsSystem");
                     return true;
                 case "TemplateDatabase.InsertMenuTemplate":
                     return InsertMenuTemplate(hash["Name"].ToString());
@@ -74,9 +74,7 @@ namespace TemplateServer
                     return Query("MenuEntry", "select Guid as \"Guid\", Code as \"Code\", Name as \"Name\", MenuLevel as \"MenuLevel\" from MenuEntry "
                         + "where Guid not in (select MenuGuid from MenuTemplateDetail where MenuTemplateGuid=@p0) order by Code", hash["MenuTemplateGuid"]);
                 case "TemplateDatabase.ImportMenu":
-                    return Execute("insert into MenuTemplateDetail (MenuTemplateGuid, MenuGuid, MenuLevel, Name, HelpCode, OrderIndex, IsVisible, Notes) "
-                        + "select @p0, Guid, MenuLevel, Name, HelpCode, OrderIndex, IsVisible, Notes from MenuEntry where Guid = any(@p1)",
-                        hash["MenuTemplateGuid"], ((ArrayList)hash["MenuGuids"]).Cast<string>().ToArray()) > 0;
+                    return AddEntries(hash["MenuTemplateGuid"].ToString(), "Guid = any(@p1)", (object)((ArrayList)hash["MenuGuids"]).Cast<string>().ToArray()) > 0;
                 case "Popedom.GetRightValue":
                     return Scalar("select IsGranted from OperatorRight where OperatorGuid=@p0 and RightModelGuid=@p1 and RightName=@p2",
                         userGuid, hash["RightModelGuid"], hash["RightName"]) ?? DBNull.Value;
@@ -163,15 +161,16 @@ namespace TemplateServer
                 return new List<object> { false, "模板名称 " + name + " 已经存在，请输入其它名称！" };
             string guid = Guid.NewGuid().ToString();
             Execute("insert into MenuTemplate values (@p0, @p1)", guid, name);
-            AddStandardEntries(guid);
+            AddEntries(guid, "IsSystem");
             return new List<object> { true, "" };
         }
 
-        /// <summary>One row in the template for every standard (system) entry.</summary>
-        private void AddStandardEntries(string templateGuid)
+        /// <summary>One row in the template for each entry that meets the condition (IsSystem: the standard ones).</summary>
+        private int AddEntries(string templateGuid, string condition, params object[] values)
         {
-            Execute("insert into MenuTemplateDetail (MenuTemplateGuid, MenuGuid, MenuLevel, Name, HelpCode, OrderIndex, IsVisible, Notes) "
-                + "select @p0, Guid, MenuLevel, Name, HelpCode, OrderIndex, IsVisible, Notes from MenuEntry where IsSystem", templateGuid);
+            return Execute("insert into MenuTemplateDetail (MenuTemplateGuid, MenuGuid, MenuLevel, Name, HelpCode, OrderIndex, IsVisible, Notes) "
+                + "select @p0, Guid, MenuLevel, Name, HelpCode, OrderIndex, IsVisible, Notes from MenuEntry where " + condition,
+                new object[] { templateGuid }.Concat(values).ToArray());
         }
 
         /// <summary>The operators or groups, each with the template it uses now, and the assignments.</summary>
