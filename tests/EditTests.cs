@@ -10,7 +10,7 @@ namespace Tests
     {
         public EditTests() { Ui.Reset(); }
 
-        private static Action<Form> Add(string code, string name, Action<Form> check = null)
+        private static Action<Form> Add(string code, string name, string order, Action<Form> check = null)
         {
             return dialog =>
             {
@@ -19,6 +19,7 @@ namespace Tests
                 if (code != null)
                     Grid.Set(dialog, "txtNo", code);
                 Grid.Set(dialog, "txtName", name);
+                Grid.Type(dialog, "txtOrderIndex", order);
                 Ui.Click(dialog, "btnConfirm");
             };
         }
@@ -29,10 +30,10 @@ namespace Tests
             var main = Ui.OpenMain();
             string subSystemCode = null, functionCode = null;
             Ui.Run(() => { Grid.Open(main); Ui.Click(main, "toolNew"); },
-                Add("77", "仓库管理", d => Assert.Equal("U", Grid.Text(d, "txtNo"))));
-            Ui.Run(() => Ui.Click(main, "toolNew"), Add(null, "入库管理", d => subSystemCode = Grid.Text(d, "txtNo")));
-            Ui.Run(() => Ui.Click(main, "toolNew"), Add(null, "入库登记", d => functionCode = Grid.Text(d, "txtNo")));
-            Ui.Run(() => Ui.Click(main, "toolNew"), Add("77010101", "入库单据", d => Assert.IsType<ERP.Win.TemplateDefination.frmTreeNodeFourthAdd>(d)));
+                Add("77", "仓库管理", "5", d => Assert.Equal("U", Grid.Text(d, "txtNo"))));
+            Ui.Run(() => Ui.Click(main, "toolNew"), Add(null, "入库管理", "6", d => subSystemCode = Grid.Text(d, "txtNo")));
+            Ui.Run(() => Ui.Click(main, "toolNew"), Add(null, "入库登记", "7", d => functionCode = Grid.Text(d, "txtNo")));
+            Ui.Run(() => Ui.Click(main, "toolNew"), Add("77010101", "入库单据", "8", d => Assert.IsType<ERP.Win.TemplateDefination.frmTreeNodeFourthAdd>(d)));
             Assert.Equal("U7701", subSystemCode);
             Assert.Equal("U770101", functionCode);
             Ui.Run(() =>
@@ -47,8 +48,15 @@ namespace Tests
             var restarted = Ui.OpenMain();
             Ui.Run(() =>
             {
+                Grid.Open(restarted);
+                Assert.Equal("5", Grid.Cell(restarted, "仓库管理", "OrderIndex"));
+                Grid.Open(restarted, "仓库管理");
+                Assert.Equal("6", Grid.Cell(restarted, "入库管理", "OrderIndex"));
+                Grid.Open(restarted, "仓库管理", "入库管理");
+                Assert.Equal("7", Grid.Cell(restarted, "入库登记", "OrderIndex"));
                 Grid.Open(restarted, "仓库管理", "入库管理", "入库登记");
                 Assert.Equal(new[] { "入库单据" }, Grid.Names(restarted));
+                Assert.Equal("8", Grid.Cell(restarted, "入库单据", "OrderIndex"));
             });
         }
 
@@ -101,6 +109,8 @@ namespace Tests
             {
                 Assert.False(Ui.Field<RmText>(dialog, "txtNo").Enabled);
                 Grid.Set(dialog, "txtName", Grid.Text(dialog, "txtName") + "一");
+                Assert.Equal("0", Grid.Text(dialog, "txtOrderIndex"));
+                Grid.Type(dialog, "txtOrderIndex", "6");
                 Ui.Click(dialog, "btnConfirm");
             };
             Ui.Run(() => { Grid.Open(main); Grid.Select(main, "gridFunction", "Name", "采购管理"); Grid.DoubleClick(main); }, rename);
@@ -111,8 +121,12 @@ namespace Tests
             var restarted = Ui.OpenMain();
             Ui.Run(() =>
             {
+                Grid.Open(restarted);
+                Assert.Equal("6", Grid.Cell(restarted, "采购管理一", "OrderIndex"));
+                Grid.Open(restarted, "采购管理一");
+                Assert.Equal("6", Grid.Cell(restarted, "采购订单一", "OrderIndex"));
                 Grid.Open(restarted, "采购管理一", "采购订单一");
-                Assert.Contains("订单录入一", Grid.Names(restarted));
+                Assert.Equal("6", Grid.Cell(restarted, "订单录入一", "OrderIndex"));
             });
         }
 
@@ -128,6 +142,8 @@ namespace Tests
                 Grid.Set(dialog, "txtProgramPath", "Order.exe");
                 Ui.Click(dialog, "btnSelectReport");
                 Assert.Equal("销售日报表", Grid.Text(dialog, "txtReport"));
+                Assert.Equal("0", Grid.Text(dialog, "txtOrderIndex"));
+                Grid.Type(dialog, "txtOrderIndex", "9");
                 Ui.Click(dialog, "btnConfirm");
             };
             Action<Form> fileDialog = dialog => { Assert.Equal(typeof(CommonDialog), dialog.GetType().DeclaringType); dialog.DialogResult = DialogResult.Cancel; };
@@ -149,9 +165,9 @@ namespace Tests
             Ui.Run(() =>
             {
                 Grid.Open(restarted, "采购管理", "采购订单", "订单录入");
-                Grid.Select(restarted, "gridFunction", "Name", "新增订单");
-                Assert.Equal("R003", Grid.Column(restarted, "gridFunction", "ReportGuid")[0]);
-                Assert.Equal("Order.exe", Grid.Column(restarted, "gridFunction", "ExePath")[0]);
+                Assert.Equal("R003", Grid.Cell(restarted, "新增订单", "ReportGuid"));
+                Assert.Equal("Order.exe", Grid.Cell(restarted, "新增订单", "ExePath"));
+                Assert.Equal("9", Grid.Cell(restarted, "新增订单", "OrderIndex"));
             });
         }
     }

@@ -32,6 +32,12 @@ namespace Tests
                     grid.Rows[i].Selected = true;
         }
 
+        /// <summary>The column of the row that the Name column names.</summary>
+        public static string Cell(object owner, string name, string column)
+        {
+            return Column(owner, "gridFunction", column)[Names(owner).IndexOf(name)];
+        }
+
         public static TreeView Tree(object main)
         {
             return Ui.Field<TreeView>(main, "treeFunction");
@@ -85,6 +91,12 @@ namespace Tests
         public static void Set(Form dialog, string field, string text)
         {
             Ui.Field<Control>(dialog, field).Text = text;
+        }
+
+        /// <summary>Types the text into the text box inside a framework number control, as the keyboard does.</summary>
+        public static void Type(Form dialog, string field, string text)
+        {
+            Ui.Field<RmInteger>(dialog, field).Controls[0].Controls.OfType<TextBox>().First().Text = text;
         }
     }
 }

@@ -106,7 +106,7 @@ namespace Romens.Common.Win.Controls
 
         private NumericUpDown Box { get { return (NumericUpDown)editor; } }
 
-        public override string Text { get { return Box.Value.ToString(); } set { Box.Value = Convert.ToDecimal(value); } }
+        public override string Text { get { return Box.Text; } set { Box.Value = Convert.ToDecimal(value); } }
         public int Value { get { return (int)Box.Value; } set { Box.Value = value; } }
         public int MaxValue { get { return (int)Box.Maximum; } set { Box.Maximum = value; } }
         public int MinValue { get { return (int)Box.Minimum; } set { Box.Minimum = value; } }

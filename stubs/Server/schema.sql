@@ -38,25 +38,25 @@ create table OperatorRight (OperatorGuid text, RightModelGuid text, RightName te
 insert into MenuTemplate values ('T001', '默认模板'), ('T002', '采购模板');
 
 insert into MenuTopClass values
-    ('0016', '01', '采购管理', 'CGGL', 1, true, true, ''),
+    ('0016', '01', '采购管理', 'CGGL', 0, true, true, ''),
     ('0017', '02', '销售管理', 'XSGL', 2, true, true, ''),
     ('0018', '03', '系统管理', 'XTGL', 3, true, true, ''),
     ('0019', 'U04', '常用功能', 'CYGN', 4, true, false, '');
 insert into MenuSubSystem values
-    ('000077', '0101', '采购订单', 'CGDD', 1, true, true, '', '0016'),
+    ('000077', '0101', '采购订单', 'CGDD', 0, true, true, '', '0016'),
     ('000078', '0102', '采购入库', 'CGRK', 2, true, true, '', '0016'),
     ('000079', '0103', '采购退货', 'CGTH', 3, true, true, '', '0016'),
     ('000080', 'U0104', '采购分析', 'CGFX', 4, true, false, '', '0016'),
     ('000081', '0201', '销售订单', 'XSDD', 1, true, true, '', '0017'),
     ('000082', '0301', '系统设置', 'XTSZ', 1, true, true, '', '0018');
 insert into MenuSubFunction values
-    ('F001', '010101', '订单录入', 'DDLR', 1, true, true, '', '000077', null, null, null),
+    ('F001', '010101', '订单录入', 'DDLR', 0, true, true, '', '000077', null, null, null),
     ('F002', '010102', '订单查询', 'DDCX', 2, true, true, '', '000077', null, null, null),
     ('F003', 'U010103', '订单审批', 'DDSP', 3, true, false, '', '000077', null, null, null),
     ('F004', '010201', '入库单', 'RKD', 1, true, true, '', '000078', null, null, null),
     ('F005', '030101', '菜单设置', 'CDSZ', 1, true, true, '', '000082', null, null, null),
     ('F006', 'U010401', '供应商分析', 'GYSFX', 1, true, false, '', '000080', null, null, null),
-    ('F101', '01010101', '新增订单', 'XZDD', 1, true, true, '', 'F001', 'Purchase.exe', 'R001', 'RM-PURCHASE'),
+    ('F101', '01010101', '新增订单', 'XZDD', 0, true, true, '', 'F001', 'Purchase.exe', 'R001', 'RM-PURCHASE'),
     ('F102', '01010102', '订单打印', 'DDDY', 2, true, true, '', 'F001', 'Purchase.exe', 'R002', null),
     ('F103', 'U01010103', '订单导出', 'DDDC', 3, true, false, '', 'F001', 'Export.exe', null, null),
     ('F104', 'U01040101', '供应商排名', 'GYSPM', 1, true, false, '', 'F006', 'Analysis.exe', null, null),
