@@ -48,15 +48,8 @@ namespace Tests
             var restarted = Ui.OpenMain();
             Ui.Run(() =>
             {
-                Grid.Open(restarted);
-                Assert.Equal("5", Grid.Cell(restarted, "仓库管理", "OrderIndex"));
-                Grid.Open(restarted, "仓库管理");
-                Assert.Equal("6", Grid.Cell(restarted, "入库管理", "OrderIndex"));
-                Grid.Open(restarted, "仓库管理", "入库管理");
-                Assert.Equal("7", Grid.Cell(restarted, "入库登记", "OrderIndex"));
-                Grid.Open(restarted, "仓库管理", "入库管理", "入库登记");
+                Assert.Equal(new[] { "5", "6", "7", "8" }, Grid.Orders(restarted, "仓库管理", "入库管理", "入库登记", "入库单据"));
                 Assert.Equal(new[] { "入库单据" }, Grid.Names(restarted));
-                Assert.Equal("8", Grid.Cell(restarted, "入库单据", "OrderIndex"));
             });
         }
 
@@ -121,12 +114,7 @@ namespace Tests
             var restarted = Ui.OpenMain();
             Ui.Run(() =>
             {
-                Grid.Open(restarted);
-                Assert.Equal("6", Grid.Cell(restarted, "采购管理一", "OrderIndex"));
-                Grid.Open(restarted, "采购管理一");
-                Assert.Equal("6", Grid.Cell(restarted, "采购订单一", "OrderIndex"));
-                Grid.Open(restarted, "采购管理一", "采购订单一");
-                Assert.Equal("6", Grid.Cell(restarted, "订单录入一", "OrderIndex"));
+                Assert.Equal(new[] { "6", "6", "6" }, Grid.Orders(restarted, "采购管理一", "采购订单一", "订单录入一"));
             });
         }
 

@@ -38,6 +38,12 @@ namespace Tests
             return Column(owner, "gridFunction", column)[Names(owner).IndexOf(name)];
         }
 
+        /// <summary>The OrderIndex of each entry along the path, each read in the grid of its parent node.</summary>
+        public static string[] Orders(object main, params string[] path)
+        {
+            return path.Select((name, i) => { Open(main, path.Take(i).ToArray()); return Cell(main, name, "OrderIndex"); }).ToArray();
+        }
+
         public static TreeView Tree(object main)
         {
             return Ui.Field<TreeView>(main, "treeFunction");
