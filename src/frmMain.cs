@@ -119,6 +119,7 @@ namespace ERP.Win.TemplateDefination
 			frmselectmain.LinkType=this.LinkType;
 			frmselectmain.FacadeURL=this.FacadeURL;
 			frmselectmain.ShowDialog();
+			frmselectmain.Dispose();
 		}
 		
 		/// <summary>
@@ -243,6 +244,8 @@ namespace ERP.Win.TemplateDefination
 					this.updateMenuTemlateGuid=gridFunction.GetCellText("Guid");
 					DataRow[] rows = this.ds.Tables["MenuTemplateDetail"].Select("Guid='" + updateMenuTemlateGuid
 						+ "'",string.Empty,DataViewRowState.CurrentRows);
+					if(rows.Length==0)
+						return;
 					frmFrmTreeNodeFirstSecondAdd.MenuRow=rows[0];
 					frmFrmTreeNodeFirstSecondAdd.parentName=treeFunction.SelectedNode.Text;
 					frmFrmTreeNodeFirstSecondAdd.updateMenuTemlateGuid=this.updateMenuTemlateGuid;
@@ -269,6 +272,8 @@ namespace ERP.Win.TemplateDefination
 					frmFrmTreeNodeFourthAdd.updateMenuTemplateGuid=gridFunction.GetCellText("Guid");
 					updateMenuTemlateGuid=gridFunction.GetCellText("Guid");
 					DataRow[]rows=this.ds.Tables["MenuTemplateDetail"].Select("Guid='"+updateMenuTemlateGuid+"'",string.Empty,DataViewRowState.CurrentRows);
+					if(rows.Length==0)
+						return;
 					frmFrmTreeNodeFourthAdd.MenuRow=rows[0];
 					frmFrmTreeNodeFourthAdd.parentName=this.treeFunction.SelectedNode.Text;
 					frmFrmTreeNodeFourthAdd.ShowDialog();
@@ -355,6 +360,7 @@ namespace ERP.Win.TemplateDefination
 							treeFunction.SelectedNode.Expand();
 							treeFunction.SelectedNode=newNode;
 						}
+						frmFrmTreeNodeFirstSecondAdd.Dispose();
 					}
 					break;
 				case 2:
@@ -380,6 +386,7 @@ namespace ERP.Win.TemplateDefination
 							treeFunction.SelectedNode.Expand();
 							treeFunction.SelectedNode=newNode;
 						}
+						frmFrmTreeNodeFirstSecondAdd.Dispose();
 					}
 					break;
 				case 3:
@@ -395,6 +402,7 @@ namespace ERP.Win.TemplateDefination
 						frmFrmTreeNodeFourthAdd.parentName=this.treeFunction.SelectedNode.Text;
 						frmFrmTreeNodeFourthAdd.MenuTemplateGuid=cmbTemplate.SelectedValue.ToString();
 						frmFrmTreeNodeFourthAdd.ShowDialog();
+						frmFrmTreeNodeFourthAdd.Dispose();
 						this.treeFunction_AfterSelect(treeFunction,new TreeViewEventArgs(this.treeFunction.SelectedNode));
 					}
 					break;
@@ -578,7 +586,7 @@ namespace ERP.Win.TemplateDefination
 								}
 								treeFunction.SelectedNode.Nodes.RemoveAt(index);
 								//原来删除的那条模板记录的MenuGuid=Guid
-								DataRow[] rows=ds.Tables["MenuTemplateDetail"].Select("Name='"+DeleteTreeNodeName+"'",string.Empty,DataViewRowState.CurrentRows);
+								DataRow[] rows=ds.Tables["MenuTemplateDetail"].Select("Name='"+DeleteTreeNodeName.Replace("'","''")+"'",string.Empty,DataViewRowState.CurrentRows);
 								if(rows.Length<0)
 									return;
 								rows[0].Delete();
@@ -896,6 +904,7 @@ namespace ERP.Win.TemplateDefination
 				}
 				else
 					cmbTemplate.SelectedIndex=0;
+				frmFrmTemplateAdd.Dispose();
 			}
 			else
 			{

@@ -185,7 +185,7 @@ namespace ERP.Win.TemplateDefination
             catch (Exception exception)
             {
                 flag = false;
-                throw exception;
+                error = exception.Message;
             }
             return flag;
         }
@@ -235,7 +235,7 @@ namespace ERP.Win.TemplateDefination
             catch (Exception exception)
             {
                 flag = false;
-                throw exception;
+                error = exception.Message;
             }
             return flag;
         }
@@ -291,7 +291,7 @@ namespace ERP.Win.TemplateDefination
             catch (Exception exception)
             {
                 flag = false;
-                throw exception;
+                error = exception.Message;
             }
             return flag;
         }
@@ -343,7 +343,7 @@ namespace ERP.Win.TemplateDefination
             catch (Exception exception)
             {
                 flag = false;
-                throw exception;
+                error = exception.Message;
             }
             return flag;
         }

@@ -154,8 +154,8 @@ namespace ERP.Win.TemplateDefination
                 if (!temp0.Equals("U", StringComparison.InvariantCultureIgnoreCase))
                 {
                     temp1 = "U" + temp1;
-                    txtNo.Text = temp1;
                 }
+                txtNo.Text = temp1;
 
                 if (txtName.Text != null && txtName.Text != "")
                 {

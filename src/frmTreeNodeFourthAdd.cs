@@ -108,6 +108,7 @@ namespace ERP.Win.TemplateDefination
                     throw ex;
                 }
             }
+            frmformlookup.Dispose();
         }
 
         public void ShowRowInformation()
@@ -283,7 +284,7 @@ namespace ERP.Win.TemplateDefination
                 MessageBox.Show("项目名称不能为空，请输入名称！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (null == this.txtNo.Text || this.txtNo.Text == "")
+            if (null == this.txtNo.Text || this.txtNo.Text.Trim() == "")
             {
                 MessageBox.Show("编号不能为空，请输入编号！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -292,13 +293,13 @@ namespace ERP.Win.TemplateDefination
             string code = this.txtNo.Text.ToString().Trim();
             // The empty-code case has already returned above. Any code not starting with U or u
             // gets an upper-case U in front, so "012" becomes "U012" and "u012" is kept as it is.
-            // The prefixed text is written back to txtNo so the user sees what was saved.
+            // The trimmed, prefixed text is written back to txtNo, which is what gets saved.
             string codeFirst = code.Substring(0, 1);
             if (!codeFirst.Equals("U", StringComparison.InvariantCultureIgnoreCase))
             {
                 code = "U" + code;
-                this.txtNo.Text = code;
             }
+            this.txtNo.Text = code;
 
             if (IsAddNode)
             {

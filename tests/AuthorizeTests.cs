@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Romens.Common.Win.Controls;
+using Romens.RCP.NET;
 using Xunit;
 
 namespace Tests
@@ -54,6 +56,30 @@ namespace Tests
                 Assert.Equal(new[] { "", "默认模板" }, Templates(dialog, "gridOperatorGroup"));
                 dialog.Close();
             }, Ui.Yes);
+        }
+
+        [Fact]
+        public void FailedSaveShowsErrorClosesAndKeepsAssignments()
+        {
+            var main = Ui.OpenMain();
+            Action<string, string, string> fail = (gridName, code, button) => Ui.Run(() => Ui.Click(main, "toolAuthenticate"), dialog =>
+            {
+                dialog.GetType().GetField("accesser", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, new NetAccesser("http://127.0.0.1:9/", emLinkType.Auto));
+                ClickGrid(dialog, gridName);
+                Grid.Select(dialog, gridName, "Code", code);
+                Ui.Click(dialog, button);
+                Assert.False(dialog.Visible);
+            }, Ui.Yes, Ui.Ok);
+            fail("gridOperators", "zhangsan", "toolConfirm");
+            fail("gridOperatorGroup", "01", "toolOutConfirm");
+            Assert.StartsWith("授权模板默认模板发生异常", Ui.Messages[1]);
+            Assert.StartsWith("模板授权发生异常", Ui.Messages[3]);
+            Ui.Run(() => Ui.Click(main, "toolAuthenticate"), dialog =>
+            {
+                Assert.Equal(new[] { "默认模板", "", "" }, Templates(dialog, "gridOperators"));
+                Assert.Equal(new[] { "采购模板", "" }, Templates(dialog, "gridOperatorGroup"));
+                dialog.Close();
+            });
         }
 
         [Fact]

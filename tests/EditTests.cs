@@ -92,6 +92,16 @@ namespace Tests
             Assert.StartsWith("项目名称不能为空", Ui.Messages[1]);
             Assert.Contains("U04", Ui.Messages[2]);
             Ui.Run(() => Assert.DoesNotContain("仓库管理", Grid.Children(Grid.Tree(main).Nodes[0])));
+            Ui.Run(() => { Grid.Open(main, "采购管理", "采购订单", "订单录入"); Ui.Click(main, "toolNew"); }, dialog =>
+            {
+                Grid.Set(dialog, "txtNo", "   ");
+                Grid.Set(dialog, "txtName", "入库单据");
+                Ui.Click(dialog, "btnConfirm");
+                stayedOpen = dialog.Visible;
+                dialog.Close();
+            }, Ui.Ok);
+            Assert.True(stayedOpen);
+            Assert.StartsWith("编号不能为空", Ui.Messages[3]);
         }
 
         [Fact]
@@ -106,6 +116,7 @@ namespace Tests
                 Grid.Type(dialog, "txtOrderIndex", "6");
                 Ui.Click(dialog, "btnConfirm");
             };
+            Ui.Run(() => { Grid.Open(main); Grid.DoubleClick(main); });
             Ui.Run(() => { Grid.Open(main); Grid.Select(main, "gridFunction", "Name", "采购管理"); Grid.DoubleClick(main); }, rename);
             Ui.Run(() => Assert.Equal("采购管理一", Grid.Tree(main).Nodes[0].Nodes[0].Text));
             Ui.Run(() => { Grid.Open(main, "采购管理一"); Grid.Select(main, "gridFunction", "Name", "采购订单"); Grid.DoubleClick(main); }, rename);
@@ -142,6 +153,7 @@ namespace Tests
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["报表名称"].Value.ToString() == "销售日报表").Cells["报表名称"];
                 Grid.Raise(grid, "OnDoubleClick", EventArgs.Empty);
             };
+            Ui.Run(() => { Grid.Open(main, "采购管理", "采购订单", "订单录入"); Grid.DoubleClick(main); });
             Ui.Run(() => { Grid.Open(main, "采购管理", "采购订单", "订单录入"); Grid.Select(main, "gridFunction", "Name", "新增订单"); Grid.DoubleClick(main); },
                 edit, fileDialog, lookup);
             Ui.Run(() => Grid.DoubleClick(main), dialog =>
