@@ -57,15 +57,11 @@ namespace ERP.Win.TemplateDefination
 
         private void toolOutConfirm_Click(object sender, EventArgs e)
         {
-            bool result;
-            string error;
+            bool result = false;
+            string error = string.Empty;
             //反授权权限
-            bool RightOK;
-            RightOK = RightCheck("反授权");
-            if (RightOK == false)
+            if (!RightCheck("反授权"))
                 return;
-            result = false;
-            error = string.Empty;
             if (this.isOperatorGridSelected)
             {
                 if (gridOperators.SelectedRows().Count < 1)
@@ -142,7 +138,7 @@ namespace ERP.Win.TemplateDefination
 
         private bool UnAuthenticateGroup(ref string error)
         {
-            bool flag = false;
+            bool result = false;
             bool lIsDefault = false;
             bool lIsSystem = false;
             // IsDefault and IsSystem are both set true only when the selected value matches
@@ -164,7 +160,7 @@ namespace ERP.Win.TemplateDefination
                 {
                     // A Guid found in operatorGroupGuidCollection means a MenuTemplateRightGroup
                     // row exists for that group. The first match is the one cleared.
-                    DataRow[] rowArray = this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Select(("OperatorGroupGuid='" + row["Guid"].ToString()) + "'");
+                    DataRow[] rowArray = this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Select("OperatorGroupGuid='" + row["Guid"].ToString() + "'");
                     // The assignment is removed by blanking MenuTemplateGuid, not by deleting the
                     // row. The row stays, so the Guid remains in operatorGroupGuidCollection and a
                     // later assignment updates this row instead of adding a new one.
@@ -180,19 +176,19 @@ namespace ERP.Win.TemplateDefination
                 // The whole dataset goes to the "Save" call, so every pending change in it is sent
                 // together, not only the rows touched here.
                 this.accesser.DoPostBack("TemplateDatabase", this.userGuid, "Save", hash);
-                flag = true;
+                result = true;
             }
             catch (Exception exception)
             {
-                flag = false;
+                result = false;
                 error = exception.Message;
             }
-            return flag;
+            return result;
         }
 
         private bool UnAuthenticateOperators(ref string error)
         {
-            bool flag = false;
+            bool result = false;
             bool lIsDefault = false;
             bool lIsSystem = false;
             if (this.cmbTemplate.SelectedValue.ToString().Equals(this.defaultTemplateName, StringComparison.InvariantCultureIgnoreCase))
@@ -212,7 +208,7 @@ namespace ERP.Win.TemplateDefination
                     // A Guid found in operatorGuidCollection means a MenuTemplateRights row
                     // already exists for that operator. The first matching row is taken as the one
                     // to change.
-                    DataRow[] rowArray = this.operatorDataset.Tables["MenuTemplateRights"].Select(("OperatorGuid='" + row["Guid"].ToString()) + "'");
+                    DataRow[] rowArray = this.operatorDataset.Tables["MenuTemplateRights"].Select("OperatorGuid='" + row["Guid"].ToString() + "'");
                     // The operator's row is kept and only its MenuTemplateGuid is blanked. A later
                     // assignment therefore takes the update branch for this operator.
                     rowArray[0]["MenuTemplateGuid"] = "";
@@ -223,26 +219,25 @@ namespace ERP.Win.TemplateDefination
             // Commits any edit still pending in the grid into the MenuTemplateRights table.
             // Without this, a half-finished cell edit would be left out of the dataset sent to the
             // server.
-            CurrencyManager BindingContext = (CurrencyManager)this.BindingContext[this.operatorDataset.Tables["MenuTemplateRights"]];
-            BindingContext.EndCurrentEdit();
+            this.BindingContext[this.operatorDataset.Tables["MenuTemplateRights"]].EndCurrentEdit();
             try
             {
                 Hashtable hash = new Hashtable();
                 hash["ds"] = this.operatorDataset;
                 this.accesser.DoPostBack("TemplateDatabase", this.userGuid, "Save", hash);
-                flag = true;
+                result = true;
             }
             catch (Exception exception)
             {
-                flag = false;
+                result = false;
                 error = exception.Message;
             }
-            return flag;
+            return result;
         }
 
         public bool AuthenticateOperators(ref string error)
         {
-            bool flag = false;
+            bool result = false;
             bool lIsDefault = false;
             bool lIsSystem = false;
             if (this.cmbTemplate.SelectedValue.ToString().Equals(this.defaultTemplateName, StringComparison.InvariantCultureIgnoreCase))
@@ -261,17 +256,17 @@ namespace ERP.Win.TemplateDefination
                 // existing row is pointed at the selected template.
                 if (!this.operatorGuidCollection.Contains(row["Guid"].ToString()))
                 {
-                    DataRow row2 = this.operatorDataset.Tables["MenuTemplateRights"].NewRow();
-                    row2["Guid"] = Guid.NewGuid().ToString();
-                    row2["MenuTemplateGuid"] = this.cmbTemplate.SelectedValue.ToString();
-                    row2["OperatorGuid"] = row["Guid"];
-                    row2["IsDefault"] = lIsDefault;
-                    row2["IsSystem"] = lIsSystem;
-                    this.operatorDataset.Tables["MenuTemplateRights"].Rows.Add(row2);
+                    DataRow newRow = this.operatorDataset.Tables["MenuTemplateRights"].NewRow();
+                    newRow["Guid"] = Guid.NewGuid().ToString();
+                    newRow["MenuTemplateGuid"] = this.cmbTemplate.SelectedValue.ToString();
+                    newRow["OperatorGuid"] = row["Guid"];
+                    newRow["IsDefault"] = lIsDefault;
+                    newRow["IsSystem"] = lIsSystem;
+                    this.operatorDataset.Tables["MenuTemplateRights"].Rows.Add(newRow);
                 }
                 else
                 {
-                    DataRow[] rowArray = this.operatorDataset.Tables["MenuTemplateRights"].Select(("OperatorGuid='" + row["Guid"].ToString()) + "'");
+                    DataRow[] rowArray = this.operatorDataset.Tables["MenuTemplateRights"].Select("OperatorGuid='" + row["Guid"].ToString() + "'");
                     rowArray[0]["MenuTemplateGuid"] = this.cmbTemplate.SelectedValue.ToString();
                     rowArray[0]["IsDefault"] = lIsDefault;
                     rowArray[0]["IsSystem"] = lIsSystem;
@@ -279,26 +274,25 @@ namespace ERP.Win.TemplateDefination
             }
             // Commits any edit still pending in the grid into the MenuTemplateRights table before
             // the dataset is sent.
-            CurrencyManager BindingContext = (CurrencyManager)this.BindingContext[this.operatorDataset.Tables["MenuTemplateRights"]];
-            BindingContext.EndCurrentEdit();
+            this.BindingContext[this.operatorDataset.Tables["MenuTemplateRights"]].EndCurrentEdit();
             try
             {
                 Hashtable hash = new Hashtable();
                 hash["ds"] = this.operatorDataset;
                 this.accesser.DoPostBack("TemplateDatabase", this.userGuid, "Save", hash);
-                flag = true;
+                result = true;
             }
             catch (Exception exception)
             {
-                flag = false;
+                result = false;
                 error = exception.Message;
             }
-            return flag;
+            return result;
         }
 
         public bool AuthenticateGroup(ref string error)
         {
-            bool flag = false;
+            bool result = false;
             bool lIsDefault = false;
             bool lIsSystem = false;
             if (this.cmbTemplate.SelectedValue.ToString().Equals(this.defaultTemplateName, StringComparison.InvariantCultureIgnoreCase))
@@ -317,17 +311,17 @@ namespace ERP.Win.TemplateDefination
                 // retargeted to the selected template.
                 if (!this.operatorGroupGuidCollection.Contains(row["Guid"].ToString()))
                 {
-                    DataRow row2 = this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].NewRow();
-                    row2["Guid"] = Guid.NewGuid().ToString();
-                    row2["MenuTemplateGuid"] = this.cmbTemplate.SelectedValue.ToString();
-                    row2["OperatorGroupGuid"] = row["Guid"];
-                    row2["IsDefault"] = lIsDefault;
-                    row2["IsSystem"] = lIsSystem;
-                    this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Rows.Add(row2);
+                    DataRow newRow = this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].NewRow();
+                    newRow["Guid"] = Guid.NewGuid().ToString();
+                    newRow["MenuTemplateGuid"] = this.cmbTemplate.SelectedValue.ToString();
+                    newRow["OperatorGroupGuid"] = row["Guid"];
+                    newRow["IsDefault"] = lIsDefault;
+                    newRow["IsSystem"] = lIsSystem;
+                    this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Rows.Add(newRow);
                 }
                 else
                 {
-                    DataRow[] rowArray = this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Select(("OperatorGroupGuid='" + row["Guid"].ToString()) + "'");
+                    DataRow[] rowArray = this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Select("OperatorGroupGuid='" + row["Guid"].ToString() + "'");
                     rowArray[0]["MenuTemplateGuid"] = this.cmbTemplate.SelectedValue.ToString();
                     rowArray[0]["IsDefault"] = lIsDefault;
                     rowArray[0]["IsSystem"] = lIsSystem;
@@ -338,14 +332,14 @@ namespace ERP.Win.TemplateDefination
                 Hashtable hash = new Hashtable();
                 hash["ds"] = this.operatorGroupDataset;
                 this.accesser.DoPostBack("TemplateDatabase", this.userGuid, "Save", hash);
-                flag = true;
+                result = true;
             }
             catch (Exception exception)
             {
-                flag = false;
+                result = false;
                 error = exception.Message;
             }
-            return flag;
+            return result;
         }
 
         private bool RightCheck(string rightText)
@@ -360,7 +354,7 @@ namespace ERP.Win.TemplateDefination
                 object rightvalue = GetRightValue(rightModelGuid, rightText);
                 // A missing or DBNull right value counts as granted. Only a value whose text is
                 // "FALSE", in any case, denies the action.
-                if (((rightvalue == null) || (rightvalue == DBNull.Value)))
+                if (rightvalue == null || rightvalue == DBNull.Value)
                 {
                     rightvalue = true;
                 }
@@ -389,15 +383,11 @@ namespace ERP.Win.TemplateDefination
 
         private void toolConfirm_Click(object sender, EventArgs e)
         {
-            bool flag;
-            string error;
+            bool result = false;
+            string error = string.Empty;
             //授权权限
-            bool RightOK;
-            RightOK = RightCheck("授权");
-            if (RightOK == false)
+            if (!RightCheck("授权"))
                 return;
-            flag = false;
-            error = string.Empty;
             if (this.isOperatorGridSelected)
             {
                 if (this.gridOperators.SelectedRows().Count < 1)
@@ -410,8 +400,8 @@ namespace ERP.Win.TemplateDefination
                         return;
                     // On success the data is reloaded from the server. On failure a message is
                     // shown and the form closes.
-                    flag = this.AuthenticateOperators(ref error);
-                    if (flag)
+                    result = this.AuthenticateOperators(ref error);
+                    if (result)
                     {
                         this.BindDataToGrid();
                     }
@@ -432,8 +422,8 @@ namespace ERP.Win.TemplateDefination
                 {
                     if (DialogResult.Yes != MessageBox.Show("确认要将模板 '" + this.cmbTemplate.Text + " '授权给所选用户组吗？", "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                         return;
-                    flag = this.AuthenticateGroup(ref error);
-                    if (flag)
+                    result = this.AuthenticateGroup(ref error);
+                    if (result)
                     {
                         this.BindDataToGrid();
                     }
@@ -470,9 +460,9 @@ namespace ERP.Win.TemplateDefination
             this.gridOperatorGroup.BoundToDataSet(this.operatorGroupDataset, this.operatorGroupDataset.Tables["OperatorGroup"].TableName);
             // Records which groups already have a rights row, for the same choice between updating
             // and adding.
-            foreach (DataRow row2 in this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Rows)
+            foreach (DataRow row in this.operatorGroupDataset.Tables["MenuTemplateRightGroup"].Rows)
             {
-                this.operatorGroupGuidCollection.Add(row2["OperatorGroupGuid"].ToString());
+                this.operatorGroupGuidCollection.Add(row["OperatorGroupGuid"].ToString());
             }
         }
 
