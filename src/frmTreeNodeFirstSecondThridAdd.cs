@@ -121,7 +121,7 @@ namespace ERP.Win.TemplateDefination
             // database type.
             hash["IsVisible"] = chkShow.Value;
             hash["Notes"] = txtAddition.Text;
-            if (bool.Parse(this.accesser.DoPostBack("TemplateDatabase", this.userGuid, "UpdateMenuTemplateDetail", hash).ToString()) == true)
+            if (bool.Parse(this.accesser.DoPostBack("TemplateDatabase", this.userGuid, "UpdateMenuTemplateDetail", hash).ToString()))
             {
                 this.DialogResult = DialogResult.OK;
                 newNodeName = txtName.Text;
@@ -146,16 +146,16 @@ namespace ERP.Win.TemplateDefination
             if (txtNo.Text != null && txtNo.Text != "")
             {
                 //在编号前添加"U"
-                string temp1 = txtNo.Text.ToString().Trim();
-                // A code of only spaces trims to empty. temp0 is then empty, and the code becomes
+                string code = txtNo.Text.Trim();
+                // A code of only spaces trims to empty. codeFirst is then empty, and the code becomes
                 // just "U".
-                string temp0 = temp1.Length > 0 ? temp1.Substring(0, 1) : string.Empty;
+                string codeFirst = code.Length > 0 ? code.Substring(0, 1) : string.Empty;
                 // The check ignores case, so "u12" is kept as typed and not made "Uu12".
-                if (!temp0.Equals("U", StringComparison.InvariantCultureIgnoreCase))
+                if (!codeFirst.Equals("U", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    temp1 = "U" + temp1;
+                    code = "U" + code;
                 }
-                txtNo.Text = temp1;
+                txtNo.Text = code;
 
                 if (txtName.Text != null && txtName.Text != "")
                 {
@@ -388,14 +388,14 @@ namespace ERP.Win.TemplateDefination
                         // tells it which level to number.
                         txtNo.Text = FacadeFor(hashtemp, "GetParentCode").ToString();
                         //在编号前添加"U"
-                        string temp1 = txtNo.Text.ToString().Trim();
+                        string code = txtNo.Text.Trim();
                         // The proposed code is given the same "U" prefix as on Confirm, so the
                         // user sees the final form before saving.
-                        string temp0 = temp1.Substring(0, 1);
-                        if (!temp0.Equals("U", StringComparison.InvariantCultureIgnoreCase))
+                        string codeFirst = code.Substring(0, 1);
+                        if (!codeFirst.Equals("U", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            temp1 = "U" + temp1;
-                            txtNo.Text = temp1;
+                            code = "U" + code;
+                            txtNo.Text = code;
                         }
 
                         // The caption is appended to the designer text, giving "新建项目--parent
@@ -421,12 +421,12 @@ namespace ERP.Win.TemplateDefination
                         hashtemp["Depth"] = 2;
                         txtNo.Text = FacadeFor(hashtemp, "GetParentCode").ToString();
                         //在编号前添加"U"
-                        string temp1 = txtNo.Text.ToString().Trim();
-                        string temp0 = temp1.Substring(0, 1);
-                        if (!temp0.Equals("U", StringComparison.InvariantCultureIgnoreCase))
+                        string code = txtNo.Text.Trim();
+                        string codeFirst = code.Substring(0, 1);
+                        if (!codeFirst.Equals("U", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            temp1 = "U" + temp1;
-                            txtNo.Text = temp1;
+                            code = "U" + code;
+                            txtNo.Text = code;
                         }
                         this.Text = this.Text + "--" + parentName + " 业务功能";
                     }
