@@ -35,7 +35,7 @@ namespace ERP.Win.TemplateDefination
         private System.Windows.Forms.Button btnConfirm;
         private System.Windows.Forms.Button btnCancel;
         private Romens.Common.Win.Controls.RmBoolean chkShow;
-        private Romens.Common.Win.Controls.RmBoolean cmbSystem;
+        private Romens.Common.Win.Controls.RmBoolean chkSystem;
         private Romens.Common.Win.Controls.RmText txtAddition;
         private System.Windows.Forms.Button btnSelectReport;
         private Romens.Common.Win.Controls.RmText txtNo;
@@ -71,13 +71,12 @@ namespace ERP.Win.TemplateDefination
         {
             Romens.Common.Win.Controls.frmLookup frmformlookup = new Romens.Common.Win.Controls.frmLookup();
             frmformlookup.LinkType = this.linkType;
-            DataSet ds1 = new DataSet();
             Hashtable para = new Hashtable();
             para["FormParm"] = formParas;
-            ds1 = this.FacadeFor(para, "GetReportData") as DataSet;
+            DataSet reportData = this.FacadeFor(para, "GetReportData") as DataSet;
 
             frmformlookup.Text = "报表";
-            frmformlookup.SelectTableInfo = ds1.Tables[0];
+            frmformlookup.SelectTableInfo = reportData.Tables[0];
             frmformlookup.HiddenCols = "GUID";
             frmformlookup.ShowDialog();
             // Cols is empty when the lookup is closed without a choice. In that case the current
@@ -96,7 +95,7 @@ namespace ERP.Win.TemplateDefination
                         this.txtReport.Value = frmformlookup.Cols["报表名称"].Value.ToString();
                         // The report name is used as the entry name only when the user has not
                         // typed one yet.
-                        if (txtName.Value.ToString().Length == 0)
+                        if (txtName.Value.Length == 0)
                         {
                             txtName.Value = frmformlookup.Cols["报表名称"].Value.ToString();
                         }
@@ -134,15 +133,15 @@ namespace ERP.Win.TemplateDefination
 
             if (MenuRow["IsSystem"].ToString().Equals("是"))
             {
-                cmbSystem.Value = true;
+                chkSystem.Value = true;
             }
             else if (MenuRow["IsSystem"].ToString().Equals("否"))
             {
-                cmbSystem.Value = false;
+                chkSystem.Value = false;
             }
             else
             {
-                cmbSystem.Value = System.Convert.ToBoolean(MenuRow["IsSystem"]);
+                chkSystem.Value = System.Convert.ToBoolean(MenuRow["IsSystem"]);
             }
             this.txtProgramPath.Value = MenuRow["ExePath"].ToString();
             this.txtAddition.Text = MenuRow["Notes"].ToString();
@@ -170,13 +169,13 @@ namespace ERP.Win.TemplateDefination
             if (IsAddNode)
             {
                 this.txtNo.Enabled = true;
-                Hashtable popedomHash = new Hashtable();
-                popedomHash["MenuTemplateGuid"] = MenuTemplateGuid;
-                popedomHash["ParentGuid"] = ParentGuid;
+                Hashtable para = new Hashtable();
+                para["MenuTemplateGuid"] = MenuTemplateGuid;
+                para["ParentGuid"] = ParentGuid;
                 // Depth 3 asks the server for the next code at this level under ParentGuid and
                 // MenuTemplateGuid. The result seeds txtNo, which stays editable.
-                popedomHash["Depth"] = 3;
-                this.txtNo.Text = FacadeFor(popedomHash, "GetParentCode").ToString();
+                para["Depth"] = 3;
+                this.txtNo.Text = FacadeFor(para, "GetParentCode").ToString();
 
                 this.Text = parentName + " 业务功能";
             }
@@ -234,12 +233,12 @@ namespace ERP.Win.TemplateDefination
             // booleans. ShowRowInformation reads both forms back.
             if (OperatorInfo.DBType.ToLower() == "oracle")
             {
-                MenuRow["IsSystem"] = cmbSystem.Value ? "是" : "否";
+                MenuRow["IsSystem"] = chkSystem.Value ? "是" : "否";
                 MenuRow["IsVisible"] = this.chkShow.Value ? "是" : "否";
             }
             else
             {
-                MenuRow["IsSystem"] = cmbSystem.Value;
+                MenuRow["IsSystem"] = chkSystem.Value;
                 MenuRow["IsVisible"] = this.chkShow.Value;
             }
 
@@ -279,7 +278,7 @@ namespace ERP.Win.TemplateDefination
 
         private void btnConfirm_Click(object sender, System.EventArgs e)
         {
-            if (null == this.txtName.Text || this.txtName.Text.ToString() == "")
+            if (null == this.txtName.Text || this.txtName.Text == "")
             {
                 MessageBox.Show("项目名称不能为空，请输入名称！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -290,7 +289,7 @@ namespace ERP.Win.TemplateDefination
                 return;
             }
 
-            string code = this.txtNo.Text.ToString().Trim();
+            string code = this.txtNo.Text.Trim();
             // The empty-code case has already returned above. Any code not starting with U or u
             // gets an upper-case U in front, so "012" becomes "U012" and "u012" is kept as it is.
             // The trimmed, prefixed text is written back to txtNo, which is what gets saved.
@@ -365,7 +364,7 @@ namespace ERP.Win.TemplateDefination
             this.btnConfirm = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.chkShow = new Romens.Common.Win.Controls.RmBoolean();
-            this.cmbSystem = new Romens.Common.Win.Controls.RmBoolean();
+            this.chkSystem = new Romens.Common.Win.Controls.RmBoolean();
             this.txtAddition = new Romens.Common.Win.Controls.RmText();
             this.btnSelectReport = new System.Windows.Forms.Button();
             this.txtNo = new Romens.Common.Win.Controls.RmText();
@@ -506,27 +505,27 @@ namespace ERP.Win.TemplateDefination
             this.chkShow.TextBoxEnabled = true;
             this.chkShow.Value = false;
             // 
-            // cmbSystem
+            // chkSystem
             // 
-            this.cmbSystem.AimField = "";
-            this.cmbSystem.Caption = "是否系统";
-            this.cmbSystem.CaptionWidth = 60;
-            this.cmbSystem.CtrlObject = null;
-            this.cmbSystem.DefaultValue = "";
-            this.cmbSystem.Enabled = false;
-            this.cmbSystem.FacadeURL = "";
-            this.cmbSystem.FieldName = "";
-            this.cmbSystem.IsMust = false;
-            this.cmbSystem.LinkType = Romens.RCP.NET.emLinkType.External;
-            this.cmbSystem.Location = new System.Drawing.Point(207, 95);
-            this.cmbSystem.Name = "cmbSystem";
-            this.cmbSystem.NetInfo = "";
-            this.cmbSystem.Relation = "";
-            this.cmbSystem.Size = new System.Drawing.Size(242, 20);
-            this.cmbSystem.SysDate = new System.DateTime(((long)(0)));
-            this.cmbSystem.TabIndex = 6;
-            this.cmbSystem.TextBoxEnabled = true;
-            this.cmbSystem.Value = false;
+            this.chkSystem.AimField = "";
+            this.chkSystem.Caption = "是否系统";
+            this.chkSystem.CaptionWidth = 60;
+            this.chkSystem.CtrlObject = null;
+            this.chkSystem.DefaultValue = "";
+            this.chkSystem.Enabled = false;
+            this.chkSystem.FacadeURL = "";
+            this.chkSystem.FieldName = "";
+            this.chkSystem.IsMust = false;
+            this.chkSystem.LinkType = Romens.RCP.NET.emLinkType.External;
+            this.chkSystem.Location = new System.Drawing.Point(207, 95);
+            this.chkSystem.Name = "chkSystem";
+            this.chkSystem.NetInfo = "";
+            this.chkSystem.Relation = "";
+            this.chkSystem.Size = new System.Drawing.Size(242, 20);
+            this.chkSystem.SysDate = new System.DateTime(((long)(0)));
+            this.chkSystem.TabIndex = 6;
+            this.chkSystem.TextBoxEnabled = true;
+            this.chkSystem.Value = false;
             // 
             // txtAddition
             // 
@@ -675,7 +674,7 @@ namespace ERP.Win.TemplateDefination
             this.txtOrderIndex.IsMust = false;
             this.txtOrderIndex.LinkType = Romens.RCP.NET.emLinkType.External;
             this.txtOrderIndex.Location = new System.Drawing.Point(207, 55);
-            this.txtOrderIndex.MaxValue = 2147483647;
+            this.txtOrderIndex.MaxValue = int.MaxValue;
             this.txtOrderIndex.MinValue = -2147483647;
             this.txtOrderIndex.Name = "txtOrderIndex";
             this.txtOrderIndex.NetInfo = "";
@@ -740,7 +739,7 @@ namespace ERP.Win.TemplateDefination
             this.Controls.Add(this.txtNo);
             this.Controls.Add(this.btnSelectReport);
             this.Controls.Add(this.txtAddition);
-            this.Controls.Add(this.cmbSystem);
+            this.Controls.Add(this.chkSystem);
             this.Controls.Add(this.chkShow);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnConfirm);
