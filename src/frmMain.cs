@@ -447,8 +447,8 @@ namespace ERP.Win.TemplateDefination
 		private void toolRefresh_Click(object sender, System.EventArgs e)
 		{
 			TreeNode SelectedNode=treeFunction.SelectedNode;
-			DataSet chanedDataSet=ds.GetChanges();
-			if(chanedDataSet!=null)
+			DataSet changedDataSet=ds.GetChanges();
+			if(changedDataSet!=null)
 			{
 				if(MessageBox.Show("数据已经修改，但没有保存，现在保存修改吗？","系统提示",MessageBoxButtons.YesNo)==DialogResult.Yes)
 				{
@@ -601,10 +601,10 @@ namespace ERP.Win.TemplateDefination
 								}
 								else{
 									TreeNode newNode=new TreeNode();
-									foreach(object o in this.treeFunction.Nodes)
+									foreach(TreeNode node in this.treeFunction.Nodes)
 									{
-										if((o as TreeNode).Name.Equals(MenuGuid))
-											newNode=o as TreeNode;
+										if(node.Name.Equals(MenuGuid))
+											newNode=node;
 									}
 									this.treeFunction.Nodes.Remove(newNode);
 
@@ -635,10 +635,10 @@ namespace ERP.Win.TemplateDefination
 			switch(depth)
 			{
 				case 0 :
-					string GuidTopMenuTemplatemenu=GetDeleteMenuGuid();
-					if((GuidTopMenuTemplatemenu==string.Empty)||(GuidTopMenuTemplatemenu==""))
+					string GuidTopClass=GetDeleteMenuGuid();
+					if((GuidTopClass==string.Empty)||(GuidTopClass==""))
 					{
-						if((cmbTemplate.Text.ToString().Trim()==defaultTemplateName)&&(treeFunction.SelectedNode.Parent==null))
+						if((cmbTemplate.Text.Trim()==defaultTemplateName)&&(treeFunction.SelectedNode.Parent==null))
 						{
 							MessageBox.Show("默认模版不允许删除，请删除非默认模版","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 							break;
@@ -675,7 +675,7 @@ namespace ERP.Win.TemplateDefination
 					}
 					else
 					{						
-						DeleteDepthCommon(GuidTopMenuTemplatemenu,gridFunction.GetCellText("Name"),false);
+						DeleteDepthCommon(GuidTopClass,gridFunction.GetCellText("Name"),false);
 					}						
 					break;
 
@@ -871,7 +871,7 @@ namespace ERP.Win.TemplateDefination
 
 		private void cmbTemplate_SelectedValueChanged(object sender, System.EventArgs e)
 		{
-			if(cmbTemplate.Text.ToString().Trim()=="新增...")
+			if(cmbTemplate.Text.Trim()=="新增...")
 			{
 				if(!this.RightCheck("新增模板"))
 				{
