@@ -733,11 +733,11 @@ namespace ERP.Win.TemplateDefination
 			}
 		}
 
-		public void AddNodeToSelectNode(TreeNode node,DataSet temp)
+		public void AddNodeToSelectNode(TreeNode node,DataSet childData)
         {
-			if(temp.Tables["MenuTemplateDetail"].Rows.Count<=0)
+			if(childData.Tables["MenuTemplateDetail"].Rows.Count<=0)
 				return;
-			foreach(DataRow row in temp.Tables["MenuTemplateDetail"].Rows)
+			foreach(DataRow row in childData.Tables["MenuTemplateDetail"].Rows)
 			{
 				TreeNode ChildNode = new TreeNode (row["Name"].ToString());
 				ChildNode.Name = row["MenuGuid"].ToString();
